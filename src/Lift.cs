@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class Lift : MonoBehaviour {
+	public Rigidbody2D rigid;
+	public float speed;
+	// Use this for initialization
+	void Start () {
+		// The lift removes itself ten seconds after it spawns.
+		Invoke("a",10f);
+	}
+	
+	void FixedUpdate () {
+		// Velocity is set every physics step, which keeps the upward speed constant.
+		rigid.velocity = new Vector2(0,speed);
+
+	}
+	void a(){
+		Destroy(this.gameObject);
+	}
+}
