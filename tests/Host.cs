@@ -49,7 +49,7 @@ public abstract class Host
 		target.SendMessage("OnCollision" + phase + "2D", new Collision2D { gameObject = other }, SendMessageOptions.DontRequireReceiver);
 
 	protected static void Trigger(MonoBehaviour target, GameObject other, string phase = "Enter") =>
-		target.SendMessage("OnTriggerEnter2D".Replace("Enter", phase), other.GetComponent<Collider2D>(), SendMessageOptions.DontRequireReceiver);
+		target.SendMessage("OnTrigger" + phase + "2D", other.GetComponent<Collider2D>(), SendMessageOptions.DontRequireReceiver);
 
 	protected static int Count(string name) => Engine.objects.Count(g => g.name == name);
 
