@@ -28,7 +28,7 @@ public static class Program
 			Show("Continue: resumed on");
 		} else {
 			start.NewGame();
-			Console.WriteLine("New Game: menu hidden, title " + (start.title.activeSelf ? "shown" : "hidden"));
+			Console.WriteLine("New Game: menu " + (start.panel2.activeSelf ? "shown" : "hidden") + ", title " + (start.title.activeSelf ? "shown" : "hidden"));
 			Play();
 			Show("Through the door to");
 			Play();
@@ -50,10 +50,13 @@ public static class Program
 		Engine.Run(1);
 		Console.WriteLine($"  walk right: x {player.transform.position.x:0.00}, facing {player.transform.eulerAngles.y}, steps {player.audi.shots}");
 		CnInputManager.Press("Jump");
+		Engine.Run(1 / 60f);
+		string jump = player.ani.state;
 		Engine.Run(0.1f);
 		CnInputManager.Release("Jump");
 		Engine.Run(0.2f);
-		Console.WriteLine($"  jump: {player.ani.state}, y {player.transform.position.y:0.00}");
+		Console.WriteLine($"  jump: {jump}, then {player.ani.state} at y {player.transform.position.y:0.00}");
+		// No gravity is simulated: the host sets the player back on the ground.
 		player.transform.position = new Vector3(player.transform.position.x, 0, 0);
 		Engine.Run(0.1f);
 		Console.WriteLine($"  land: {player.ani.state}");
