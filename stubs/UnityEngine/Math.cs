@@ -35,8 +35,6 @@ namespace UnityEngine
 	public struct Quaternion
 	{
 		public Vector3 eulerAngles;
-
-		public static Quaternion identity => new Quaternion();
 	}
 
 	public struct Color
@@ -72,5 +70,5 @@ namespace UnityEngine
 
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 
-	public enum ForceMode2D { Force, Impulse }
+	public enum ForceMode2D { Force }
 }

@@ -24,7 +24,6 @@ namespace UnityEngine
 
 		public void AddForce(Vector2 force, ForceMode2D mode = ForceMode2D.Force)
 		{
-			if (mode == ForceMode2D.Impulse) force *= 1 / 0.02f;
 			this.force += force;
 			asleep = false;
 		}
