@@ -36,9 +36,8 @@ public class tamaBound : MonoBehaviour {
 
 			audi.PlayOneShot (SE);
 			if (speed > 0) {
-				// The return trip uses speed -2 rather than the original speed, while bouncing
-				// back again restores s, the original size.
-				speed = -2;
+				// Both ways keep s, the original size.
+				speed = -s;
 
 			}else if (speed < 0) {
 			

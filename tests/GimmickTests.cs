@@ -161,7 +161,7 @@ public class GimmickTests : Host
 		});
 		Frame();
 		Trigger(bound, Thing("Wall"));
-		Assert.Equal(-2, bound.speed);
+		Assert.Equal(-3, bound.speed);
 		Trigger(bound, Thing("Wall"));
 		Assert.Equal(3, bound.speed);
 		Assert.Equal(2, bound.audi.shots);
