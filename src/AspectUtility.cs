@@ -8,14 +8,13 @@ public class AspectUtility : MonoBehaviour {
 	//! @brief Awake
 	void Awake(){
 		Camera camera = this.gameObject.GetComponent<Camera>();
-		Rect rect = calcAspect(m_x_aspect, m_y_aspect);
-		camera.rect = rect;
+		camera.rect = calcAspect(m_x_aspect, m_y_aspect);
 	}
 	 
 	//! @brief アスペクト計算
 	public Rect calcAspect(float width, float height){
 		float target_aspect = width / height;
-		float window_aspect = (float)Screen.width / (float)Screen.height;
+		float window_aspect = (float)Screen.width / Screen.height;
 		// Example: a 16:9 window with a 4:3 target gives a scale of 1.33, so the width is 0.75 and
 		// x is 0.125.
 		float scale_height = window_aspect / target_aspect;

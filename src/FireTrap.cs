@@ -23,8 +23,7 @@ public class FireTrap : MonoBehaviour {
 			// The trap removes itself, so it fires only once.
 			Destroy (this.gameObject);
 		}else{
-        int i = Random.Range(0, 3);
-        if (i == 1 && col.tag == "Player"){
+        if (Random.Range(0, 3) == 1 && col.tag == "Player"){
 				Instantiate (Fire, this.transform.position, this.transform.rotation);
 				Destroy (this.gameObject);
 			}
