@@ -35,7 +35,7 @@ public class kaitenblock : MonoBehaviour {
 		}
 
 
-		if (Mathf.Abs(z) >= 90.0f && !stop) {
+		if (Mathf.Abs(z) >= z2 && !stop) {
 
 			audi.PlayOneShot (SE);
 		
