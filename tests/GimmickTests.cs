@@ -1,4 +1,4 @@
-// The floors' traps, lifts and screen effects (J11–J22, J24).
+// The floors' traps, lifts and screen effects.
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -23,7 +23,7 @@ public class GimmickTests : Host
 	}
 
 	[Fact]
-	public void J11_TheSwitchStartsTheLiftsOnce()
+	public void TheSwitchStartsTheLiftsOnce()
 	{
 		var spawner = Make<LiftInstant_Swich>("Spawner", (l, go) => {
 			l.UpLift = LiftPrefab<Lift>("Lift", 1);
@@ -51,7 +51,7 @@ public class GimmickTests : Host
 	}
 
 	[Fact]
-	public void J12_LiftsSpawnMoveAndGo()
+	public void LiftsSpawnMoveAndGo()
 	{
 		Make<LiftInstant>("Up", (l, go) => {
 			l.UpLift = LiftPrefab<Lift>("UpLift", 2);
@@ -114,7 +114,7 @@ public class GimmickTests : Host
 	});
 
 	[Fact]
-	public void J13_CannonsFireOneShotPerAttackThatKillsOrBounces()
+	public void CannonsFireOneShotPerAttackThatKillsOrBounces()
 	{
 		var fire = new Sprite();
 		GameObject shot = Body("Tama", prefab: true);
@@ -172,7 +172,7 @@ public class GimmickTests : Host
 	}
 
 	[Fact]
-	public void J14_BlocksFallCrumbleAndFlee()
+	public void BlocksFallCrumbleAndFlee()
 	{
 		var falling = Make<otirublock>("otiru", (o, go) => {
 			o.rigid = go.AddComponent<Rigidbody2D>();
@@ -248,7 +248,7 @@ public class GimmickTests : Host
 	}
 
 	[Fact]
-	public void J15_MonstersHurtOnlyWhileAttackingAndReArm()
+	public void MonstersHurtOnlyWhileAttackingAndReArm()
 	{
 		var attack = new Sprite();
 		GameObject player = Thing("Player", "Player");
@@ -302,7 +302,7 @@ public class GimmickTests : Host
 	}
 
 	[Fact]
-	public void J16_FireTrapsAndFishSpringOnThePlayer()
+	public void FireTrapsAndFishSpringOnThePlayer()
 	{
 		GameObject player = Thing("Player", "Player");
 		GameObject fire = Engine.Prefab("Fire");
@@ -363,7 +363,7 @@ public class GimmickTests : Host
 	}
 
 	[Fact]
-	public void J17_SpikesStrikeAtTheirTimeThenEveryTwoSeconds()
+	public void SpikesStrikeAtTheirTimeThenEveryTwoSeconds()
 	{
 		var toge = Make<togeTrrap>("toge", (t, go) => {
 			t.ani = go.AddComponent<Animation>();
@@ -382,7 +382,7 @@ public class GimmickTests : Host
 	}
 
 	[Fact]
-	public void J18_TheFanSpinsPushesAndRests()
+	public void TheFanSpinsPushesAndRests()
 	{
 		GameObject player = Body("Player", "Player");
 		var fan = Make<propera>("Fan", (f, go) => {
@@ -417,7 +417,7 @@ public class GimmickTests : Host
 	}
 
 	[Fact]
-	public void J19_ASpringBouncesThePlayerAndJumpStopEndsIt()
+	public void ASpringBouncesThePlayerAndJumpStopEndsIt()
 	{
 		Player p = Program.BuildPlayer();
 		var spring = Make<Bound>("Bound", (b, go) => b.ani = go.AddComponent<Animator>());
@@ -437,7 +437,7 @@ public class GimmickTests : Host
 	}
 
 	[Fact]
-	public void J20_BlocksTurnSpinSwingAndWander()
+	public void BlocksTurnSpinSwingAndWander()
 	{
 		var turning = Make<kaitenblock>("kaitenblock", (k, go) => {
 			k.rigid = go.AddComponent<Rigidbody2D>();
@@ -481,7 +481,7 @@ public class GimmickTests : Host
 	}
 
 	[Fact]
-	public void J21_AnObjectGoesAfterItsTime()
+	public void AnObjectGoesAfterItsTime()
 	{
 		var d = Make<Destroy>("Destroy", (x, go) => x.time = 1);
 		Engine.Run(0.95f);
@@ -493,7 +493,7 @@ public class GimmickTests : Host
 	static Color Clear => new Color(1, 1, 1, 0);
 
 	[Fact]
-	public void J22_FadesRiseFallAndGo()
+	public void FadesRiseFallAndGo()
 	{
 		var fadeOut = Make<FadeOut>("FadeOut", (f, go) => f.fadepanel = go.AddComponent<Image>());
 		fadeOut.fadepanel.color = new Color(0, 0, 0, 1);
@@ -528,7 +528,7 @@ public class GimmickTests : Host
 	}
 
 	[Fact]
-	public void J24_TheCameraKeepsFourToThree()
+	public void TheCameraKeepsFourToThree()
 	{
 		Rect Aspect(int width, int height)
 		{

@@ -1,4 +1,4 @@
-// The jobs a player meets on every floor and between floors (J0–J10, J23, J25).
+// The jobs a player meets on every floor and between floors.
 using CnControls;
 using GoogleMobileAds.Api;
 using UnityEngine;
@@ -9,7 +9,7 @@ using Prefs = PreviewLabs.PlayerPrefs;
 public class JourneyTests : Host
 {
 	[Fact]
-	public void J0_TheStartPlaysAFloorAndContinuesInASecondRun()
+	public void TheStartPlaysAFloorAndContinuesInASecondRun()
 	{
 		Program.Main(new string[0]);
 		Assert.Equal("2", Application.loadedLevelName);
@@ -21,7 +21,7 @@ public class JourneyTests : Host
 	}
 
 	[Fact]
-	public void J1_TitleShowsContinueOnlyForASavedFloor()
+	public void TitleShowsContinueOnlyForASavedFloor()
 	{
 		Prefs.SetString("SceneName", "4");
 		Prefs.Flush();
@@ -45,7 +45,7 @@ public class JourneyTests : Host
 	}
 
 	[Fact]
-	public void J2_AFloorIsSavedAndOnlyWhatIsFlushedIsKept()
+	public void AFloorIsSavedAndOnlyWhatIsFlushedIsKept()
 	{
 		var save = new GameObject("Save").AddComponent<Save>();
 		Frame();
@@ -65,7 +65,7 @@ public class JourneyTests : Host
 	}
 
 	[Fact]
-	public void J3_ThePlayerWalksAndJumpsOnlyFromTheGround()
+	public void ThePlayerWalksAndJumpsOnlyFromTheGround()
 	{
 		Program.Ground();
 		Player p = Program.BuildPlayer();
@@ -103,7 +103,7 @@ public class JourneyTests : Host
 	}
 
 	[Fact]
-	public void J4_TheDoorOpensOnceClosesAndLoadsTheNextFloor()
+	public void TheDoorOpensOnceClosesAndLoadsTheNextFloor()
 	{
 		Player p = Program.BuildPlayer();
 		Door d = Program.BuildDoor(7);
@@ -121,7 +121,7 @@ public class JourneyTests : Host
 	}
 
 	[Fact]
-	public void J5_EachDamageFlagKillsThePlayerWithItsEffect()
+	public void EachDamageFlagKillsThePlayerWithItsEffect()
 	{
 		string[] effects = { "BaraBaraDead", "FireDead", "WaterDead" };
 		for (int i = 0; i < 3; i++) {
@@ -142,7 +142,7 @@ public class JourneyTests : Host
 	}
 
 	[Fact]
-	public void J6_AMissCostsALifeAndTheLastOneEndsTheGame()
+	public void AMissCostsALifeAndTheLastOneEndsTheGame()
 	{
 		Engine.Loaded = Program.Build;
 		Program.Build("1");
@@ -179,7 +179,7 @@ public class JourneyTests : Host
 	});
 
 	[Fact]
-	public void J7_GameOverClearsTheSaveShowsTheAdAndGoesToTitle()
+	public void GameOverClearsTheSaveShowsTheAdAndGoesToTitle()
 	{
 		Prefs.SetString("SceneName", "5");
 		Prefs.SetInt("LIFE", 1);
@@ -204,7 +204,7 @@ public class JourneyTests : Host
 	}
 
 	[Fact]
-	public void J8_TheEndingFadesShowsItsPanelAndGoesToTitle()
+	public void TheEndingFadesShowsItsPanelAndGoesToTitle()
 	{
 		var player = new GameObject("Player");
 		Make<Audio>("Audio");
@@ -231,7 +231,7 @@ public class JourneyTests : Host
 	}
 
 	[Fact]
-	public void J9_AnExtraLifeIsGoneWhenItsFloorIsLoadedAgain()
+	public void AnExtraLifeIsGoneWhenItsFloorIsLoadedAgain()
 	{
 		Text hearts = Program.Panel("Life", true).AddComponent<Text>();
 		Make<PlayerLife>("PlayerLife", (l, go) => l.LifeText = hearts);
@@ -257,7 +257,7 @@ public class JourneyTests : Host
 	}
 
 	[Fact]
-	public void J10_AFlagSwitchStaysOnForItsFloor()
+	public void AFlagSwitchStaysOnForItsFloor()
 	{
 		FlagSwich flag = null;
 		batu mark = null;
@@ -287,7 +287,7 @@ public class JourneyTests : Host
 	}
 
 	[Fact]
-	public void J23_OneBgmIsKeptAcrossFloorsUntilFloorTen()
+	public void OneBgmIsKeptAcrossFloorsUntilFloorTen()
 	{
 		Engine.Loaded = s => Make<Audio>("Audio");
 		Engine.Loaded("1");
@@ -302,7 +302,7 @@ public class JourneyTests : Host
 	}
 
 	[Fact]
-	public void J25_TheBannerShowsOnceBannerOnIsSet()
+	public void TheBannerShowsOnceBannerOnIsSet()
 	{
 		new GameObject("AdMob").AddComponent<AdMobManager>();
 		Frame();
